@@ -34,6 +34,6 @@ public class AcolyteSacrificeFix : BaseUnityPlugin
 	{
 		Log = base.Logger;
 		// Only patches declared on this type are applied, under the plugin GUID.
-		new Harmony(base.Info.Metadata.GUID).PatchAll(typeof(AcolyteSacrificeFix));
+		new Harmony(base.Info.Metadata.GUID).CreateClassProcessor(typeof(AcolyteSacrificeFix)).Patch();
 	}
 }
