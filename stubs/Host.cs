@@ -79,7 +79,7 @@ namespace RoR2.Skills {
 namespace EntityStates {
     public class EntityState {
         public RoR2.EntityStateMachine outer;
-        protected float fixedAge { get; set; }
+        protected float fixedAge { get; }
         public virtual void OnEnter() { }
     }
 
