@@ -22,9 +22,9 @@ public class AcolyteSacrificeFix : BaseUnityPlugin
 	/// A null instance makes an open delegate taking the state as its argument, dispatched
 	/// virtually.
 	/// </summary>
-	private static readonly Func<EntityState, float> Age = AccessTools.MethodDelegate<Func<EntityState, float>>(AccessTools.PropertyGetter(typeof(EntityState), "fixedAge"), (object)null, true);
+	private static readonly Func<EntityState, float> Age = AccessTools.MethodDelegate<Func<EntityState, float>>(AccessTools.PropertyGetter(typeof(EntityState), "fixedAge"), null, true);
 
-	private static readonly Func<BaseSkillState, bool> KeyDown = AccessTools.MethodDelegate<Func<BaseSkillState, bool>>(AccessTools.Method(typeof(BaseSkillState), "IsKeyDownAuthority", (Type[])null, (Type[])null), (object)null, true);
+	private static readonly Func<BaseSkillState, bool> KeyDown = AccessTools.MethodDelegate<Func<BaseSkillState, bool>>(AccessTools.Method(typeof(BaseSkillState), "IsKeyDownAuthority"), null, true);
 
 	private static AccessTools.FieldRef<AimSacrifice, float> Stopwatch = AccessTools.FieldRefAccess<AimSacrifice, float>("trackerUpdateStopwatch");
 
