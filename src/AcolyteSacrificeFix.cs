@@ -32,8 +32,8 @@ public class AcolyteSacrificeFix : BaseUnityPlugin
 
 	private void Awake()
 	{
-		Log = base.Logger;
+		Log = Logger;
 		// Only patches declared on this type are applied, under the plugin GUID.
-		new Harmony(base.Info.Metadata.GUID).CreateClassProcessor(typeof(AcolyteSacrificeFix)).Patch();
+		new Harmony(Info.Metadata.GUID).CreateClassProcessor(typeof(AcolyteSacrificeFix)).Patch();
 	}
 }
